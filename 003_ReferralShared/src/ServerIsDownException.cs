@@ -1,0 +1,9 @@
+using System;
+
+namespace Referral.Shared
+{
+	public class ServerIsDownException : Exception
+    {
+		public ServerIsDownException() : base("Server is down.") { }
+    }
+}
