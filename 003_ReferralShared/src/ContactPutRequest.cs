@@ -2,10 +2,6 @@ using System;
 
 namespace Referral.Shared
 {
-	/// <summary>
-	/// Get-only properties are never set by the parameterless constructor, so an instance built
-	/// that way has default values throughout.
-	/// </summary>
 	public class ContactPutRequest
 	{
         public Guid Guid { get; }
@@ -15,8 +11,6 @@ namespace Referral.Shared
 		public string PracticeName { get; }
         public string Category { get; }
         public string SessionId { get; }
-
-        public ContactPutRequest() { }
 
 		public ContactPutRequest(
 							Guid guid,
