@@ -48,7 +48,7 @@ namespace ScreenCapture
             HotkeyInputTextBox.Font = new Font("Segoe UI", 10F, FontStyle.Bold);
             HotkeyInputTextBox.Location = new Point(12, 48);
             HotkeyInputTextBox.Name = "HotkeyInputTextBox";
-            HotkeyInputTextBox.PlaceholderText = "Press key combination...";
+            HotkeyInputTextBox.Tag = "Press key combination...";
             HotkeyInputTextBox.ReadOnly = true;
             HotkeyInputTextBox.Size = new Size(295, 25);
             HotkeyInputTextBox.TabIndex = 1;

@@ -47,6 +47,7 @@ namespace ScreenCapture
 
             // Register the ContextMenuStrip to the NotifyIcon
             ReferralScreenCaptureNotifyIcon.ContextMenuStrip = new ContextMenuStrip();
+            ReferralScreenCaptureNotifyIcon.ContextMenuStrip.Items.Add("Exit", null, Exit);
         }
         /// <summary>
         /// Registration needs a window handle. If the handle is recreated, OnHandleDestroyed
@@ -145,7 +146,7 @@ namespace ScreenCapture
         private void StartReferralSelection(string imagePath)
         {
             // Get correct filepath.
-            string outerPath = Path.GetDirectoryName(imagePath);
+            string outerPath = imagePath == "" ? null : Path.GetDirectoryName(imagePath);
 
             if (outerPath != null)
             {
@@ -156,7 +157,7 @@ namespace ScreenCapture
                 string ReferralSelectionPath = Path.Combine(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "ReferralSelection")), "ReferralSelection.exe");
 
                 // Start the process, passing the image path as a single argument.
-                Process.Start(ReferralSelectionPath, new[] { imagePath });
+                Process.Start(ReferralSelectionPath, imagePath);
             }
         }
         private string StartCaptureScreen()
