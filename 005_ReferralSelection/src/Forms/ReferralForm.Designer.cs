@@ -140,7 +140,7 @@ namespace ReferralSelection.Forms
             this.Controls.Add(this.ReferralMenuStrip);
             this.MainMenuStrip = this.ReferralMenuStrip;
             this.Name = "ReferralForm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "E-Ordering - Referral Selection";
             ((System.ComponentModel.ISupportInitialize)(this.ContactsGrid)).EndInit();
             this.ResumeLayout(false);
