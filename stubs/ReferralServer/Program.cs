@@ -187,6 +187,6 @@ app.MapGet("api/update", () =>
 });
 
 // Unknown routes answer "Not Found" in the body, which CheckUpdate reads as a server that is down.
-app.MapFallback(() => Results.Text("Not Found", statusCode: 404));
+app.MapFallback("{*path}", () => Results.Text("Not Found", statusCode: 404));
 
 app.Run();
