@@ -31,17 +31,21 @@ namespace Tests
             Database.PrinterPaperSource = printer.PaperSources.Cast<PaperSource>().Last().SourceName;
             Database.TempFileName = referral;
 
-            var pdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            var before = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder).Length : 0;
+            var pdfFolder = new DirectoryInfo(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"));
+            var started = DateTime.Now.AddSeconds(-1);
 
             Assert.True(PrinterService.Print(Database.TempFileName, null));
             Assert.Equal("", Database.TempFileName);
 
-            for (var i = 0; i < 60 && (!Directory.Exists(pdfFolder) || Directory.GetFiles(pdfFolder).Length == before); i++)
+            FileInfo printed = null;
+            for (var i = 0; i < 60 && printed == null; i++)
             {
                 Thread.Sleep(500);
+                pdfFolder.Refresh();
+                printed = pdfFolder.Exists ? pdfFolder.GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > started) : null;
             }
-            var printed = new DirectoryInfo(pdfFolder).GetFiles("*.pdf").OrderBy(f => f.LastWriteTime).Last();
+            Thread.Sleep(1000);
+            printed.Refresh();
             Assert.StartsWith("%PDF", File.ReadAllText(printed.FullName).Substring(0, 4));
             Assert.True(printed.Length > 10000, "The printed page holds the rendered referral.");
         }
