@@ -49,7 +49,7 @@ namespace ReferralSelection.Forms
         }
 
         /// <summary>
-        /// Names go into file and folder names on the server, so these characters are refused.
+        /// Refuses a practice name or name holding any character ContainsSpecialCharacters lists, saying which.
         /// </summary>
         private bool NamesAreValid(Contact read)
         {
