@@ -58,7 +58,9 @@ namespace PdfiumViewer
             {
                 var width = pageReader.GetPageWidth();
                 var height = pageReader.GetPageHeight();
-                var bgra = pageReader.GetImage(RenderFlags.RenderAnnotations);
+                // Not RenderAnnotations: with it Docnet opens PDFium's form-fill environment, whose
+                // info block Mono frees after the call, and closing the document then crashes.
+                var bgra = pageReader.GetImage(RenderFlags.RenderForPrinting);
 
                 var bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
                 var data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
