@@ -162,7 +162,7 @@ namespace IO.ClickSend.ClickSend.Api
                 return new { message_id = messageId, to = message.To, status = valid ? "SUCCESS" : "INVALID_RECIPIENT" };
             }).ToList();
 
-            return Configuration.Answer(200, "SUCCESS", $"Messages queued for delivery.", new { total_count = messages.Count, messages });
+            return Configuration.Answer(200, "SUCCESS", "Messages queued for delivery.", new { total_count = messages.Count, messages });
         }
     }
 }
