@@ -30,7 +30,7 @@ var sessions = new ConcurrentDictionary<Guid, string>();
 var contacts = new ConcurrentDictionary<string, List<ContactDto>>(StringComparer.OrdinalIgnoreCase);
 var faxRequests = new ConcurrentBag<RequestToAddFaxPost>();
 
-IResult Json(object value) => Results.Content(JsonConvert.SerializeObject(value), "application/json");
+IResult Json(object value, int statusCode = 200) => Results.Content(JsonConvert.SerializeObject(value), "application/json", statusCode: statusCode);
 async Task<T> Read<T>(HttpRequest request) => JsonConvert.DeserializeObject<T>(await new StreamReader(request.Body).ReadToEndAsync())!;
 string? UserOf(string? sessionId) => Guid.TryParse(sessionId, out var id) && sessions.TryGetValue(id, out var email) ? email : null;
 List<ContactDto> ContactsOf(string email) => contacts.GetOrAdd(email, _ => new List<ContactDto>());
@@ -170,7 +170,7 @@ app.MapGet("api/update/zip", () =>
     var folder = settings["Update:Folder"]!;
     if (!Directory.Exists(folder))
     {
-        return Json(Result.Error(ErrorType.MissingUpdateFile));
+        return Json(Result.Error(ErrorType.MissingUpdateFile), 404);
     }
 
     var zip = new MemoryStream();
@@ -183,7 +183,7 @@ app.MapGet("api/update", () =>
     var installer = settings["Update:InstallerFile"]!;
     return File.Exists(installer)
         ? Results.File(Path.GetFullPath(installer), "application/octet-stream", Path.GetFileName(installer))
-        : Json(Result.Error(ErrorType.MissingUpdateFile));
+        : Json(Result.Error(ErrorType.MissingUpdateFile), 404);
 });
 
 // Unknown routes answer "Not Found" in the body, which CheckUpdate reads as a server that is down.

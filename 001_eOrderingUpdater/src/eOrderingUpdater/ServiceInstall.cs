@@ -49,6 +49,7 @@ namespace eOrderingUpdater
                             var currentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
                             var httpResponse = await ReferralSelection.HttpClient.GetAsync("api/update/zip");
+                            httpResponse.EnsureSuccessStatusCode();
 
                             var contentDisposition = httpResponse.Content.Headers.ContentDisposition;
 
@@ -72,11 +73,11 @@ namespace eOrderingUpdater
                                 File.Delete(fileName);
                             }
 
-                            var fileStream = File.Create(fileName);
-
-                            var zipContent = await httpResponse.Content.ReadAsByteArrayAsync();
-                            fileStream.Write(zipContent, 0, zipContent.Length);
-                            fileStream.Close();
+                            using (var fileStream = File.Create(fileName))
+                            {
+                                var zipContent = await httpResponse.Content.ReadAsByteArrayAsync();
+                                fileStream.Write(zipContent, 0, zipContent.Length);
+                            }
 
                             try
                             {
@@ -183,6 +184,7 @@ namespace eOrderingUpdater
 
             newKey.SetValue("Version", version);
             newKey.Close();
+            softwareKey.Close();
         }
 
         private static void ChangeUninstallEorderingVersion(string version)
