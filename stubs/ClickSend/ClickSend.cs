@@ -135,7 +135,7 @@ namespace IO.ClickSend.ClickSend.Api
 
         /// <summary>
         /// Records one fax a message beside the uploaded file; a message whose number is not a
-        /// '+' and digits (spaces aside) is answered INVALID_RECIPIENT and not recorded.
+        /// '+' and digits is answered INVALID_RECIPIENT and not recorded.
         /// </summary>
         public string FaxSendPost(FaxMessageCollection faxMessages)
         {
@@ -151,12 +151,11 @@ namespace IO.ClickSend.ClickSend.Api
 
             var messages = faxMessages.Messages.Select(message =>
             {
-                var to = message.To.Replace(" ", "");
-                var valid = to.StartsWith("+") && to.Length > 1 && to.Substring(1).All(char.IsDigit);
+                var valid = message.To.StartsWith("+") && message.To.Length > 1 && message.To.Substring(1).All(char.IsDigit);
                 var messageId = Guid.NewGuid().ToString("N");
                 if (valid)
                 {
-                    var record = JsonConvert.SerializeObject(new { message_id = messageId, to, source = message.Source, file = fileUri.LocalPath, date = DateTime.Now });
+                    var record = JsonConvert.SerializeObject(new { message_id = messageId, to = message.To, source = message.Source, file = fileUri.LocalPath, date = DateTime.Now });
                     File.WriteAllText(Path.Combine(Configuration.OutboxFolder, $"fax-{messageId}.json"), record);
                 }
                 return new { message_id = messageId, to = message.To, status = valid ? "SUCCESS" : "INVALID_RECIPIENT" };

@@ -65,7 +65,7 @@ namespace FaxApi
             var faxApi = new FAXApi(configuration);
             var faxMessageList = new List<FaxMessage>();
             // Exactly one recipient is sent, so only the first message status is checked below.
-            faxMessageList.Add(new FaxMessage("sdk", faxNumber));
+            faxMessageList.Add(new FaxMessage("sdk", isFaxNumber.Value));
             var faxMessages = new FaxMessageCollection(faxMessageList, result.Data.Url);
 
 
