@@ -1,6 +1,7 @@
 using Referral.Shared;
 using ReferralContextModels;
 using System;
+using System.ComponentModel;
 using System.Data.SQLite;
 using Xunit;
 
@@ -32,6 +33,16 @@ namespace Tests
             Assert.Equal("NSW", contact.State);
             Assert.Null(contact.AddressLine2);
             Assert.Equal(id, contact.Id);
+        }
+
+        [Fact]
+        public void ContactDto_NamesThePracticeAndFaxNumberColumns()
+        {
+            var properties = TypeDescriptor.GetProperties(typeof(ContactDto));
+
+            Assert.Equal("Practice Name", properties["PracticeName"].DisplayName);
+            Assert.Equal("Fax Number", properties["FaxNumber"].DisplayName);
+            Assert.Equal("DateCreated", properties["DateCreated"].DisplayName);
         }
 
         [Fact]

@@ -11,20 +11,16 @@ namespace Referral.Shared
 	{
         public Guid Id { get; }
 
-        /// <summary>
-        /// The DisplayName attributes sit on DateCreated and PhoneNumber, so a grid bound to this
-        /// type shows those labels over those columns.
-        /// </summary>
-        [DisplayName("Practice Name")]
         public DateTime DateCreated { get; }
 
         public DateTime DateModified { get; }
+        [DisplayName("Practice Name")]
 		public string PracticeName { get; } 
 		public string Name { get; }
         public string Email { get; }
 
-        [DisplayName("Fax Number")]
         public string PhoneNumber { get; } 
+        [DisplayName("Fax Number")]
         public string FaxNumber { get; }
         public string Category { get; }
         public string AddressLine1 { get; set; }
