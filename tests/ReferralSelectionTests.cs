@@ -1,9 +1,11 @@
 using Referral.Shared;
 using ReferralContextModels;
 using ReferralSelection;
+using ReferralSelection.Forms;
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -39,6 +41,26 @@ namespace Tests
             Assert.Equal(4, setting.SelectedFacilityIndex);
             Assert.Equal("/tmp/referral.ps", setting.TempFileName);
             Assert.Equal(server.SessionId, setting.SessionId);
+        }
+
+        [Fact]
+        public void UnhandledException_IsWrittenToTheUsersDesktop()
+        {
+            var desktop = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(desktop);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                var handler = typeof(LoginForm).Assembly.GetType("ReferralSelection.Program")
+                    .GetMethod("Application_UnhandledException", BindingFlags.NonPublic | BindingFlags.Static);
+                handler.Invoke(null, new object[] { null, new UnhandledExceptionEventArgs(new InvalidOperationException("Lost"), true) });
+
+                Assert.Contains("InvalidOperationException: Lost", File.ReadAllText(Path.Combine(desktop, "New Text Document (3).txt")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using Referral.Shared;
 using System;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -29,6 +30,13 @@ namespace Tests
             var httpClient = new System.Net.Http.HttpClient { BaseAddress = new Uri(ReferralSelection.HttpClient.GetHttpClient().BaseAddress, "missing/") };
 
             await Assert.ThrowsAsync<ServerIsDownException>(() => CheckUpdate.Check(httpClient, "1.0.0.0"));
+        }
+
+        [Fact]
+        public async Task DownloadUpdate_StopsAtAnErrorAnswer()
+        {
+            // The stand-in has no installer file here, so it answers Not Found.
+            await Assert.ThrowsAsync<HttpRequestException>(() => ReferralSelection.DownloadUpdate.Download());
         }
     }
 }

@@ -9,13 +9,16 @@ namespace ReferralSelection
         public static async Task Download()
         {
             var response = await HttpClient.GetAsync("api/update");
+            response.EnsureSuccessStatusCode();
             var stream = await response.Content.ReadAsStreamAsync();
 
             var tempPath = Path.GetTempPath();
             var tempFile = Path.Combine(tempPath, "Installer.msi");
 
-            using var fileStream = new FileStream(tempFile, FileMode.Create);
-            await stream.CopyToAsync(fileStream);
+            using (var fileStream = new FileStream(tempFile, FileMode.Create))
+            {
+                await stream.CopyToAsync(fileStream);
+            }
             var p = System.Diagnostics.Process.Start(tempFile);
             Environment.Exit(0);
         }

@@ -66,6 +66,10 @@ namespace ReferralSelection
         public static async Task<HttpResponseMessage> SendAsync(HttpRequestMessage httpRequestMessage, HttpCompletionOption httpCompletionOption = HttpCompletionOption.ResponseContentRead)
         {
             var count = 1;
+            // The body is read before the first try, because a sent request's content can't be
+            // sent again.
+            var content = httpRequestMessage.Content == null ? null : await httpRequestMessage.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+            var contentHeaders = httpRequestMessage.Content?.Headers;
 
             while (true)
             {
@@ -90,10 +94,17 @@ namespace ReferralSelection
                     count++;
 
                     // A request message cannot be sent twice, so each retry builds a new one with
-                    // the same method, URI and content; headers set on the original are not
-                    // carried over.
+                    // the same method, URI, body and content headers; headers set on the original
+                    // request are not carried over.
                     var newHttpRequestMessage = new HttpRequestMessage(httpRequestMessage.Method, httpRequestMessage.RequestUri);
-                    newHttpRequestMessage.Content = httpRequestMessage.Content;
+                    if (content != null)
+                    {
+                        newHttpRequestMessage.Content = new ByteArrayContent(content);
+                        foreach (var header in contentHeaders)
+                        {
+                            newHttpRequestMessage.Content.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                        }
+                    }
                     httpRequestMessage = newHttpRequestMessage;
                 }
             }

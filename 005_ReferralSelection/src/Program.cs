@@ -24,7 +24,7 @@ namespace ReferralSelection
         {
             var exception = (Exception)e.ExceptionObject;
 
-            using (var fs = new FileStream(@"C:\Users\welranex\Desktop\New Text Document (3).txt", FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+            using (var fs = new FileStream(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "New Text Document (3).txt"), FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
             {
                 Byte[] myBytes = System.Text.Encoding.UTF8.GetBytes(exception.ToString());
                 fs.Write(myBytes, 0, myBytes.Length);

@@ -63,7 +63,7 @@ namespace ReferralSelection
                 // matches the stored row.
                 var setting = new Setting();
 
-                SQLiteCommand insert = db.CreateCommand();
+                using SQLiteCommand insert = db.CreateCommand();
                 string commandText = "insert into Settings";
                 // Property 0 is skipped, so the first property must be the key for the database to
                 // assign.
@@ -94,9 +94,9 @@ namespace ReferralSelection
         /// </summary>
         public static void Update(Setting setting)
         {
-            SQLiteConnection db = new SQLiteConnection(GetSettingsConnectionString.GetConnectionString());
+            using SQLiteConnection db = new SQLiteConnection(GetSettingsConnectionString.GetConnectionString());
             db.Open();
-            SQLiteCommand update = db.CreateCommand();
+            using SQLiteCommand update = db.CreateCommand();
 
             // The key property at index 0 is never written, so Id cannot be changed here.
             PropertyInfo[] properties = setting.GetAllProperties();
@@ -113,10 +113,6 @@ namespace ReferralSelection
             update.CommandText = commandText;
 
             update.ExecuteNonQuery();
-            // These disposals are not in a finally block, so they are skipped if the update
-            // throws.
-            update.Dispose();
-            db.Dispose();
         }
 
         public static string GetStringOrNull(this SQLiteDataReader reader, int index)

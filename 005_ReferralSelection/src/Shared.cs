@@ -27,7 +27,7 @@ namespace ReferralSelection
         public static bool Is()
         {
             string serviceName = "eOrdering Updater";
-            ServiceController sc = new ServiceController(serviceName);
+            using ServiceController sc = new ServiceController(serviceName);
 
             try
             {
@@ -51,33 +51,33 @@ namespace ReferralSelection
     {
         /// <summary>
         /// Looks in the 64-bit uninstall list for an x64 Visual C++ entry whose name holds a
-        /// four-digit year of 2022 or later; for example "Visual C++ 2015-2022 x64" matches on 2015
-        /// first and fails.
+        /// four-digit year of 2022 or later; of a range such as "Visual C++ 2015-2022 x64" the last
+        /// year counts.
         /// </summary>
         public static bool Check()
         {
             string registryKey = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
 
-            RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-            baseKey = baseKey.OpenSubKey(registryKey);
+            using RegistryKey hiveKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+            using RegistryKey baseKey = hiveKey.OpenSubKey(registryKey);
 
             if (baseKey == null)
                 return false;
 
             foreach (var k in baseKey.GetSubKeyNames())
             {
-                RegistryKey currentKey = baseKey.OpenSubKey(k);
+                using RegistryKey currentKey = baseKey.OpenSubKey(k);
                 var currentKeyValue = currentKey.GetValue("DisplayName");
                 if (currentKeyValue == null)
                     continue;
 
                 string displayName = currentKeyValue as string;
                    
-                // Matching is case-insensitive and Regex.Match takes only the first four-digit run
-                // in the name.
+                // Matching is case-insensitive and Regex.Match takes the first four-digit run in the
+                // name that does not open a range.
                 if (displayName.ToLower().Contains("visual c++") && displayName.ToLower().Contains("x64"))
                 {                    
-                    string pattern = @"\d{4}";
+                    string pattern = @"\d{4}(?!-\d{4})";
                 
                     Match match = Regex.Match(displayName, pattern);
                                   
