@@ -64,6 +64,19 @@ namespace Tests
                 Assert.Equal("F8", textBox.Text);
                 Assert.NotEqual(DialogResult.OK, hotkeyForm.DialogResult);
 
+                // A combination another window holds is refused, and the saved hotkey stays.
+                var other = new IntPtr(99);
+                Assert.True(StartingForm.RegisterHotKey(other, 2, (uint)(HotkeyModifiers.Control | HotkeyModifiers.Alt), (uint)Keys.F9));
+                refusal = null;
+                closer.Start();
+                Raise(hotkeyForm, "HotkeyInputTextBox_KeyDown", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.F9));
+                Raise(hotkeyForm, "SaveButton_Click", EventArgs.Empty);
+                closer.Stop();
+                StartingForm.UnregisterHotKey(other, 2);
+
+                Assert.Equal("Error", refusal);
+                Assert.True(StartingForm.UnregisterHotKey(startingForm.Handle, 1));
+
                 Raise(hotkeyForm, "HotkeyInputTextBox_KeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F8));
                 Raise(hotkeyForm, "SaveButton_Click", EventArgs.Empty);
 

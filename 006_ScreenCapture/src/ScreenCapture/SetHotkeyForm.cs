@@ -64,6 +64,9 @@ namespace ScreenCapture
                 }
                 else
                 {
+                    // The saved hotkey was released above, so it is taken back.
+                    RegisterHotKey(startingForm.Handle, 1, userSettings.ConfiguredModifier, (uint)userSettings.ConfiguredKey);
+
                     MessageBox.Show("Unable to register hotkey. Most likely because the hotkey is already assigned by another application.", "Error", MessageBoxButtons.OK);
                 }
             }

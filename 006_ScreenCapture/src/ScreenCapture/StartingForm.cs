@@ -168,7 +168,7 @@ namespace ScreenCapture
             Rectangle virtualScreen = SystemInformation.VirtualScreen;
 
             // Capture fullscreen once, like SnippingTool
-            Bitmap fullscreen = new Bitmap(virtualScreen.Width, virtualScreen.Height);
+            using Bitmap fullscreen = new Bitmap(virtualScreen.Width, virtualScreen.Height);
             using (Graphics g = Graphics.FromImage(fullscreen))
             {
                 g.CopyFromScreen(virtualScreen.Location, Point.Empty, virtualScreen.Size);
@@ -177,27 +177,33 @@ namespace ScreenCapture
 
                 string screenshotFilePath = "";
 
-                using (OverlayForm overlay = new OverlayForm(fullscreen, virtualScreen))
+                try
                 {
-                    if (overlay.ShowDialog() == DialogResult.OK && overlay.regionCapture != null)
+                    using (OverlayForm overlay = new OverlayForm(fullscreen, virtualScreen))
                     {
-                        // Saved under the user's Pictures folder, in the subfolder named by the
-                        // screenshotsFolderName setting.
-                        string path = Path.Combine(
-                                Environment.GetFolderPath(Environment.SpecialFolder.MyPictures),
-                                StaticMethods.Configuration_GetValue("screenshotsFolderName", configuration)
-                            );
-                        // Does nothing when the folder already exists.
-                        Directory.CreateDirectory(path);
+                        if (overlay.ShowDialog() == DialogResult.OK && overlay.regionCapture != null)
+                        {
+                            // Saved under the user's Pictures folder, in the subfolder named by the
+                            // screenshotsFolderName setting.
+                            string path = Path.Combine(
+                                    Environment.GetFolderPath(Environment.SpecialFolder.MyPictures),
+                                    StaticMethods.Configuration_GetValue("screenshotsFolderName", configuration)
+                                );
+                            // Does nothing when the folder already exists.
+                            Directory.CreateDirectory(path);
 
-                        string filename = $"Screenshot_{DateTime.Now:yyyyMMdd_HHmmss}.png";
-                        screenshotFilePath = Path.Combine(path, filename);
-                        
-                        overlay.regionCapture.Save(screenshotFilePath, ImageFormat.Png);
+                            string filename = $"Screenshot_{DateTime.Now:yyyyMMdd_HHmmss}.png";
+                            screenshotFilePath = Path.Combine(path, filename);
+                            
+                            overlay.regionCapture.Save(screenshotFilePath, ImageFormat.Png);
+                        }
+                        // Empty when the overlay was cancelled or no area was selected.
+                        return screenshotFilePath;
                     }
+                }
+                finally
+                {
                     this.isSelecting = false;
-                    // Empty when the overlay was cancelled or no area was selected.
-                    return screenshotFilePath;
                 }
             }
         }
