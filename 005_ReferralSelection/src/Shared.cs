@@ -92,11 +92,8 @@ namespace ReferralSelection
                         }
                     }
                 }
-
-                currentKey.Close();
             }
          
-            baseKey.Close();
             return false;
         }
     }
