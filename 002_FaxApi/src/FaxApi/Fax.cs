@@ -30,7 +30,7 @@ namespace FaxApi
             var isFaxNumber = IsFaxNumber.Is(faxNumber);
             if (isFaxNumber.IsNotSuccessful)
             {
-                return new Error((String)isFaxNumber.ErrorMessage);
+                return new Error(isFaxNumber.ErrorMessage);
             }
 
             // The credentials are copied into the SDK's default configuration and into a fresh

@@ -52,10 +52,10 @@ namespace FaxApi
             }
 
             // Holds the last eight digits. The digits before them are treated as the area code.
-            string thirdAndThirdLastnumber = "";
+            string lastEightDigits = "";
             if (nonCountryNumber.Length >= 8)
             {
-                thirdAndThirdLastnumber = nonCountryNumber.Substring(nonCountryNumber.Length - 8, 8);
+                lastEightDigits = nonCountryNumber.Substring(nonCountryNumber.Length - 8, 8);
             }
             else
             {
@@ -64,7 +64,7 @@ namespace FaxApi
 
             // Example: "+61 2 9876 5432" gives "298765432", eight digits "98765432" and area code
             // "2", for a final length of 12. The area code "02" gives a length of 13.
-            string areaCode = nonCountryNumber.Replace(thirdAndThirdLastnumber, "");
+            string areaCode = nonCountryNumber.Replace(lastEightDigits, "");
             if (areaCode == "4" || areaCode == "04")
             {
                 return new Error("Mobile numbers are not valid fax numbers.");
@@ -74,7 +74,7 @@ namespace FaxApi
             // is rejected.
             if (!(String.IsNullOrEmpty(areaCode)) && (areaCode.Length == 1 || (areaCode.Length == 2 && areaCode[0] == '0')))
             {
-                string finalResult = countryCode + areaCode + thirdAndThirdLastnumber;
+                string finalResult = countryCode + areaCode + lastEightDigits;
 
                 if (finalResult.Length == 12 || finalResult.Length == 13)
                 {
