@@ -18,10 +18,10 @@ namespace Referral.Shared
         {
 
             // Get the local application data folder path
-            string roamingProfileFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string localAppDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
             // Specify the subfolder path
-            string subfolderPath = Path.Combine(roamingProfileFolderPath, "ReferralSelection");
+            string subfolderPath = Path.Combine(localAppDataFolderPath, "ReferralSelection");
 
             // Create the subfolder if it doesn't exist
             Directory.CreateDirectory(subfolderPath);

@@ -25,10 +25,10 @@ namespace Referral.Shared
         public static string GetPath()
         {
             // Get the local application data folder path
-            string roamingProfileFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string localAppDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
             // Specify the subfolder path
-            string subfolderPath = Path.Combine(roamingProfileFolderPath, "ReferralSelection");
+            string subfolderPath = Path.Combine(localAppDataFolderPath, "ReferralSelection");
 
             // Create the subfolder if it doesn't exist
             Directory.CreateDirectory(subfolderPath);
