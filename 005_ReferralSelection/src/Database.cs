@@ -56,9 +56,9 @@ namespace ReferralSelection
             }
             else if (File.Exists(roaming))
             {
-                var localText = File.ReadAllLines(roaming);
+                var roamingText = File.ReadAllLines(roaming);
 
-                ProcessDatabaseFile(localText, ref sessionId, ref medicalCentreName, ref selectedFacilityIndex,
+                ProcessDatabaseFile(roamingText, ref sessionId, ref medicalCentreName, ref selectedFacilityIndex,
                     ref preferredPrinterName, ref email, ref printerPaperSource, ref tempFileName);
 
                 if (File.Exists(roaming))
@@ -70,8 +70,8 @@ namespace ReferralSelection
         {
             get
             {
-                var anything = Get(0, Guid.Empty).ToString();
-                return Guid.TryParse(anything, out var sessionId) ? sessionId : Guid.Empty;
+                var storedSessionId = Get(0, Guid.Empty).ToString();
+                return Guid.TryParse(storedSessionId, out var sessionId) ? sessionId : Guid.Empty;
             }
             set => Set(0, value.ToString());
         }
@@ -220,15 +220,15 @@ namespace ReferralSelection
         private static string GetSessionIdPath()
         {
             var local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            var directory = Path.Combine(local, "Session");
+            var path = Path.Combine(local, "Session");
 
-            if (!File.Exists(directory))
+            if (!File.Exists(path))
             {
-                var stream = File.Create(directory);
+                var stream = File.Create(path);
                 stream.Close();
             }
 
-            return directory;
+            return path;
         }
 
         public static async Task<Result<List<Contact>>> GetContacts(Guid sessionId)
@@ -289,30 +289,30 @@ namespace ReferralSelection
             return JsonConvert.DeserializeObject<Result>(data);
         }
 
-        private static void ProcessDatabaseFile(string[] localText, ref Guid sessionId, ref string medicalCentreName, ref int selectedFacilityIndex, ref string preferredPrinterName, ref string email, ref string printerPaperSource, ref string tempFileName)
+        private static void ProcessDatabaseFile(string[] lines, ref Guid sessionId, ref string medicalCentreName, ref int selectedFacilityIndex, ref string preferredPrinterName, ref string email, ref string printerPaperSource, ref string tempFileName)
         {
-            if (localText.Length != 0)
-                sessionId = Guid.TryParse(localText[0], out var locationSessionId) ? locationSessionId : Guid.Empty;
+            if (lines.Length != 0)
+                sessionId = Guid.TryParse(lines[0], out var parsedSessionId) ? parsedSessionId : Guid.Empty;
 
-            if (localText.Length > 1)
-                medicalCentreName = localText[1];
+            if (lines.Length > 1)
+                medicalCentreName = lines[1];
 
-            if (localText.Length > 2)
-                selectedFacilityIndex = int.TryParse(localText[2], out var locationSelectedFacilityIndex)
-                    ? locationSelectedFacilityIndex
+            if (lines.Length > 2)
+                selectedFacilityIndex = int.TryParse(lines[2], out var parsedSelectedFacilityIndex)
+                    ? parsedSelectedFacilityIndex
                     : 0;
 
-            if (localText.Length > 3)
-                preferredPrinterName = localText[3];
+            if (lines.Length > 3)
+                preferredPrinterName = lines[3];
 
-            if (localText.Length > 4)
-                email = localText[4];
+            if (lines.Length > 4)
+                email = lines[4];
 
-            if (localText.Length > 5)
-                printerPaperSource = localText[5];
+            if (lines.Length > 5)
+                printerPaperSource = lines[5];
 
-            if (localText.Length > 6)
-                tempFileName = localText[6];
+            if (lines.Length > 6)
+                tempFileName = lines[6];
 
             // Delete the old database file.
             var oldDbPath = GetSettingsConnectionString.GetPath();

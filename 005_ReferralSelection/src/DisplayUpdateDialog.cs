@@ -11,10 +11,10 @@ namespace ReferralSelection
         {
             var shouldUpdate = await Referral.Shared.CheckUpdate.Check(HttpClient.GetHttpClient(), Referral.Shared.GetVersionNumber.Get());
             var hasUpdate = shouldUpdate.ShouldUpdate;
-            var isEorderingUpaterNotRunning = !IsEorderingUpdaterRunning.Is();
+            var isEorderingUpdaterNotRunning = !IsEorderingUpdaterRunning.Is();
             var shouldNotUpdateFromService = !shouldUpdate.ShouldServicePerformUpdate;
 
-            if (hasUpdate && (isEorderingUpaterNotRunning || shouldNotUpdateFromService))
+            if (hasUpdate && (isEorderingUpdaterNotRunning || shouldNotUpdateFromService))
             {
                 var result = System.Windows.Forms.MessageBox.Show(shouldUpdate.MessageBoxText, "New Update",
                     System.Windows.Forms.MessageBoxButtons.YesNo);

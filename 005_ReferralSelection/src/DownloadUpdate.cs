@@ -19,7 +19,7 @@ namespace ReferralSelection
             {
                 await stream.CopyToAsync(fileStream);
             }
-            var p = System.Diagnostics.Process.Start(tempFile);
+            System.Diagnostics.Process.Start(tempFile);
             Environment.Exit(0);
         }
     }

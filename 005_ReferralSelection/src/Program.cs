@@ -26,8 +26,8 @@ namespace ReferralSelection
 
             using (var fs = new FileStream(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "New Text Document (3).txt"), FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
             {
-                Byte[] myBytes = System.Text.Encoding.UTF8.GetBytes(exception.ToString());
-                fs.Write(myBytes, 0, myBytes.Length);
+                Byte[] bytes = System.Text.Encoding.UTF8.GetBytes(exception.ToString());
+                fs.Write(bytes, 0, bytes.Length);
                 fs.Flush();
             }
         }
@@ -40,7 +40,7 @@ namespace ReferralSelection
             var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             // The capture helper sits in a sibling folder next to this program's folder and is
             // started on every launch, including second copies that only hand off and exit.
-            var screenCaptureExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"..\Referral Capture\ScreenCapture.exe");
+            var screenCaptureExe = Path.Combine(baseDirectory, @"..\Referral Capture\ScreenCapture.exe");
             var screenCaptureExeFullPath = Path.GetFullPath(screenCaptureExe);
             
             var psi = new ProcessStartInfo()

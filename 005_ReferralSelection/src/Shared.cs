@@ -64,9 +64,9 @@ namespace ReferralSelection
             if (baseKey == null)
                 return false;
 
-            foreach (var k in baseKey.GetSubKeyNames())
+            foreach (var subKeyName in baseKey.GetSubKeyNames())
             {
-                using RegistryKey currentKey = baseKey.OpenSubKey(k);
+                using RegistryKey currentKey = baseKey.OpenSubKey(subKeyName);
                 var currentKeyValue = currentKey.GetValue("DisplayName");
                 if (currentKeyValue == null)
                     continue;
@@ -83,11 +83,9 @@ namespace ReferralSelection
                                   
                     if (match.Success)
                     {
-                        var stringResult = match.Value;
-
-                        if (int.TryParse(stringResult, out var result))
+                        if (int.TryParse(match.Value, out var year))
                         {
-                            if (result >= 2022)
+                            if (year >= 2022)
                                 return true;
                         }
                     }
@@ -109,8 +107,6 @@ namespace ReferralSelection
         /// </summary>
         public static bool Print(string tempFile, Form form)
         {
-            var filePathToPrint = tempFile;
-
             // The Ghostscript output goes to a fresh temp file that the finally block always
             // deletes.
             var printedFile = Path.GetTempFileName();
@@ -127,7 +123,7 @@ namespace ReferralSelection
                                         "-dAutoRotatePages=/None",
                                         "-sDEVICE=pdfwrite",
                                         $"-sOutputFile={printedFile}",
-                                        filePathToPrint,
+                                        tempFile,
                                         "-c",
                                         $"[/Creator(PdfScribe {Assembly.GetExecutingAssembly().GetName().Version?.ToString()} (PSCRIPT5)) /DOCINFO pdfmark",
                                         "-f" };
@@ -260,7 +256,7 @@ namespace ReferralSelection
                 var stringContent = JsonConvert.SerializeObject(requestToAddFaxPost);
                 // The response status is not checked; the body is parsed as a Result whatever the
                 // status, and any exception becomes an Error holding its message.
-                var response = await HttpClient.PostAsync($"api/referral/request-fax", new StringContent(stringContent, Encoding.UTF8, "application/json")).ConfigureAwait(false);
+                var response = await HttpClient.PostAsync("api/referral/request-fax", new StringContent(stringContent, Encoding.UTF8, "application/json")).ConfigureAwait(false);
                 var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 var result = JsonConvert.DeserializeObject<Result>(data);
 
