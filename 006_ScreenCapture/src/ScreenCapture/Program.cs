@@ -28,10 +28,10 @@ static class Program
         if (mutex.WaitOne(TimeSpan.Zero, true))
         {
             // Writing under the current user's Run key makes Windows start this executable at
-            // login; rk is null if the key cannot be opened.
-            var rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // login; runKey is null if the key cannot be opened.
+            var runKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             var appName = "Referral Capture";
-            rk?.SetValue(appName, Application.ExecutablePath);
+            runKey?.SetValue(appName, Application.ExecutablePath);
 
             var builder = Host.CreateApplicationBuilder(args);
 

@@ -127,7 +127,7 @@ namespace ScreenCapture
             if (isSelecting) return;
 
             // WParam carries the id given to RegisterHotKey, which is 1 here and in SetHotkeyForm.
-            if (m.Msg == 0x0312 && m.WParam.ToInt32() == 1)
+            if (m.Msg == Program.WM_HOTKEY && m.WParam.ToInt32() == 1)
             {
                 string imagePath = StartCaptureScreen();
                 StartReferralSelection(imagePath);
@@ -154,10 +154,10 @@ namespace ScreenCapture
                 // The companion program sits in a ReferralSelection folder beside this app's
                 // folder. From ...\Tools\ScreenCapture\ it resolves to
                 // ...\Tools\ReferralSelection\ReferralSelection.exe.
-                string ReferralSelectionPath = Path.Combine(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "ReferralSelection")), "ReferralSelection.exe");
+                string referralSelectionPath = Path.Combine(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "ReferralSelection")), "ReferralSelection.exe");
 
                 // Start the process, passing the image path as a single argument.
-                Process.Start(ReferralSelectionPath, imagePath);
+                Process.Start(referralSelectionPath, imagePath);
             }
         }
         private string StartCaptureScreen()
