@@ -132,7 +132,7 @@ namespace eOrderingUpdater
 
                                 await Task.Delay(15 * 60000);
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
                                 await Task.Delay(1000);
                             }
@@ -142,11 +142,11 @@ namespace eOrderingUpdater
                             await Task.Delay(60000);
                         }
                     }
-                    catch (HttpRequestException ex)
+                    catch (HttpRequestException)
                     {
                         await Task.Delay(60000);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         await Task.Delay(60000);
                     }
