@@ -1,5 +1,5 @@
 // Stand-in for the fax service's SDK (IO.ClickSend.*), which no registry serves here. It holds only
-// the members that 002_FaxApi/src/FaxApi/Fax.cs calls. Instead of the web service it works on this
+// the members that FaxApi/src/FaxApi/Fax.cs calls. Instead of the web service it works on this
 // machine: an upload stores the file in an outbox folder and answers with where it is; a send
 // records each fax (number and file) there and answers per message. The outbox is named by the
 // CLICKSEND_OUTBOX environment variable (default: clicksend-outbox in the temp folder). Blank

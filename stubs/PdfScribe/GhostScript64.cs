@@ -1,5 +1,5 @@
 // Stand-in for PdfScribe's GhostScript64 class, which no registry serves here: only CallAPI, which
-// 005_ReferralSelection's PrinterService calls. It runs Ghostscript through its own C API in
+// ReferralSelection's PrinterService calls. It runs Ghostscript through its own C API in
 // Debian's libgs10 (libgs.so.10): new instance, init with the arguments, exit, delete.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stand-in for PdfiumViewer's PdfDocument, which no registry serves here: only Load,
-// CreatePrintDocument and disposal, which 005_ReferralSelection's PrinterService calls. Each page is
+// CreatePrintDocument and disposal, which ReferralSelection's PrinterService calls. Each page is
 // rendered through PDFium by the served Docnet.Core package and printed one page a PrintPage.
 using Docnet.Core;
 using Docnet.Core.Models;
